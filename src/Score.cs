@@ -1,0 +1,156 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace CarRace
+{
+    public class Score:IScoring
+    {
+        //Private Variables
+        private Dictionary<int, int> m_levelDictionary = new Dictionary<int, int>();
+        private float m_width;
+        private float m_height;
+        private float m_scalingWidth;
+        private float m_scalingHeight;
+        private  ContentManager m_content;
+        public int Gap {get;set;}
+
+
+        public Microsoft.Xna.Framework.Media.Song m_scoreEffect; //Score Sound
+        public bool m_enableScoreIncrement { get; set; } //To Know when increment
+        public bool m_enableSounds { get; set; } //Sound for score increment
+        public SpriteFont m_font; //font
+        public int NewPoints { get; set; } //new Points to draw
+
+        //Properties
+        public int Points { get; set; }
+        public bool EnableSound { get; set; }
+        public Dictionary<int, int> ScoreDictionary
+        {                      
+            get {return m_levelDictionary;}
+            set {m_levelDictionary = value;}
+
+        }
+
+       
+        /// <summary>
+        /// To calculate the score
+        /// </summary>
+        /// <param name="score">Score</param>
+        /// <param name="level">Level</param>
+        public void CalculateScore(int score, int level)
+        {
+            AddScore(score, level);
+                
+        }
+
+        /// <summary>
+        /// To Update Score
+        /// </summary>
+        public void UpdateScore()
+        {
+            // Only Points is cleared; the level entries stay, so the next AddScore restores the
+            // full sum.
+            Points = 0;
+        }
+
+       
+        /// <summary>
+        /// Points is recomputed from every stored level after each call, so an empty dictionary
+        /// gives 0.
+        /// </summary>
+        public void AddScore(int score, int level)
+        {
+            // An existing level is updated by removing and re-adding it; a score of -1 leaves it
+            // removed, dropping that level from the total.
+            if (m_levelDictionary.ContainsKey(level))
+            {
+                int getScore = 0;
+                m_levelDictionary.TryGetValue(level, out getScore);
+                m_levelDictionary.Remove(level);
+                if (score != -1)
+                {
+                    getScore = getScore + score;
+                    
+                    m_levelDictionary.Add(level, getScore);
+                }
+
+            }
+            else
+            {
+
+               
+                // For a level not yet stored, -1 and -11 add nothing, so no entry is created.
+                if (score != -1 && score !=-11)
+                {
+                    m_levelDictionary.Add(level, score);
+                }
+            }
+            //Sum the all points
+            Points = m_levelDictionary.Sum((KeyValuePair<int, int> a) =>
+            {
+                return a.Value;
+            });
+        
+        }
+
+        /// <summary>
+        /// To Initialize score 
+        /// </summary>
+        /// <param name="GraphicsDevice">Graphics Device Manager</param>
+        /// <param name="Content">SpriteFont</param>
+        /// <param name="m_screenWidth">Width </param>
+        /// <param name="m_screenHeight">Height</param>
+        public void Initialize(GraphicsDeviceManager GraphicsDevice, ContentManager Content, float m_screenWidth, float m_screenHeight)
+        {
+            //Local
+            m_width = m_screenWidth;
+            m_height = m_screenHeight;
+            m_content = Content;
+
+
+            // A width of zero or less matches no branch and loads no font.
+            if(m_width>0 && m_width<=600)
+            {
+                m_font = m_content.Load<SpriteFont>("small");
+            }
+            else if (m_width > 600 && m_width <= 2560)
+            {
+                m_font = m_content.Load<SpriteFont>("big");
+            }
+            else if (m_width > 2560)
+            {
+                m_font = m_content.Load<SpriteFont>("verybig");
+            }
+            //Scale The Object to fit into all resolution
+            m_scalingWidth = m_width / 600;
+            // Positions target a 600 by 976 layout: on 1200 by 1952 both factors are 2, drawing
+            // BestScore at (440 + Gap, 660).
+            m_scalingHeight = m_height / 976;
+        }
+
+        /// <summary>
+        /// To Draw the sprite font
+        /// </summary>
+        /// <param name="sprite">Sprite Font</param>
+        public void Draw(SpriteBatch sprite)
+        {
+             
+            // NewPoints only rises here, keeping the highest Points seen so the best score never
+            // shows below the current one.
+            if (NewPoints <= Points)
+            {
+                NewPoints = Points;
+            }
+            
+            sprite.DrawString(m_font, "BestScore:" + NewPoints.ToString(), new Vector2(220* m_scalingWidth +Gap, 330* m_scalingHeight), Color.Turquoise);
+            sprite.DrawString(m_font, "YourScore:" + Points.ToString(), new Vector2(220* m_scalingWidth +Gap, 360* m_scalingHeight), Color.Turquoise);
+                
+        }
+        
+
+    }
+}
