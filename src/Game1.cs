@@ -3,6 +3,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
+using Microsoft.Xna.Framework.Media;
 
 namespace CarRace
 {
@@ -20,6 +21,7 @@ namespace CarRace
         private float m_width;
         private float m_height;
         private int m_gap;
+        private SerializeData m_serializeData = new SerializeData();
 
         internal Level m_level;
         internal Score m_score = new Score();
@@ -45,6 +47,9 @@ namespace CarRace
 
             m_score.Gap = m_gap;
             m_score.Initialize(m_graphics, Content, m_width, m_height);
+            m_score.m_scoreEffect = Content.Load<Song>("score");
+            m_score.EnableSound = m_sound;
+            m_score.NewPoints = m_serializeData.LoadData().ScoreData;
 
             TouchPanel.EnabledGestures = GestureType.Tap;
             Show(new HomePage(m_sound));
@@ -54,9 +59,21 @@ namespace CarRace
         {
             level.Gap = m_gap;
             level.Initialize(Content, m_spriteBatch, m_graphics, m_width, m_height, LevelNum);
-            level.SoundEnableEvent += sound => m_sound = sound;
+            level.SoundEnableEvent += sound => m_sound = m_score.EnableSound = sound;
             level.IntroductionEvent += () => Show(new IntroductionScreen());
+            level.GameplayEvent += () => Show(new GamePlay(m_score));
+            level.FailureEvent += ShowFailure;
             m_level = level;
+        }
+
+        /// <summary>
+        /// Saves the best score, the higher of the kept best and this run's points, and shows the
+        /// failure page.
+        /// </summary>
+        private void ShowFailure()
+        {
+            m_serializeData.Save(new GameData { ScoreData = Math.Max(m_score.NewPoints, m_score.Points) });
+            Show(new FailureScreen());
         }
 
         /// <summary>
@@ -85,6 +102,10 @@ namespace CarRace
             GraphicsDevice.Clear(Color.Black);
             m_spriteBatch.Begin();
             m_level.Draw(gameTime);
+            if (m_level is FailureScreen)
+            {
+                m_score.Draw(m_spriteBatch);
+            }
             m_spriteBatch.End();
             base.Draw(gameTime);
         }

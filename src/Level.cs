@@ -50,6 +50,7 @@ namespace CarRace
         public event Action GameplayEvent;
         public event Action IntroductionEvent;
         public event Action<bool> SoundEnableEvent;
+        public event Action FailureEvent;
 
         public virtual void Initialize(ContentManager content, SpriteBatch spritebatch, GraphicsDeviceManager graphicsdevicemanager, float width, float height, int levelnum)
         {
@@ -82,6 +83,11 @@ namespace CarRace
         protected void RaiseSoundEnableEvent(bool sound)
         {
             SoundEnableEvent?.Invoke(sound);
+        }
+
+        protected void RaiseFailureEvent()
+        {
+            FailureEvent?.Invoke();
         }
     }
 }
