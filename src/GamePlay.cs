@@ -54,7 +54,7 @@ namespace CarRace
         /// </summary>
         private void Place(ObjectParams item)
         {
-            item.Recangle = new Rectangle((int)((item.PositionX - item.Texture.Width / 2) * m_scalingWidth) + Gap, (int)(item.PositionY * m_scalingHeight), (int)(item.Texture.Width * m_scalingWidth), (int)(item.Texture.Height * m_scalingHeight));
+            item.Rectangle = new Rectangle((int)((item.PositionX - item.Texture.Width / 2) * m_scalingWidth) + Gap, (int)(item.PositionY * m_scalingHeight), (int)(item.Texture.Width * m_scalingWidth), (int)(item.Texture.Height * m_scalingHeight));
         }
 
         private float RandomLane()
@@ -66,7 +66,7 @@ namespace CarRace
         {
             if (gesture.GestureType == GestureType.Tap)
             {
-                m_car.Direction = gesture.Position.X < m_car.Recangle.Left ? Direction.Left : gesture.Position.X > m_car.Recangle.Right ? Direction.Right : Direction.None;
+                m_car.Direction = gesture.Position.X < m_car.Rectangle.Left ? Direction.Left : gesture.Position.X > m_car.Rectangle.Right ? Direction.Right : Direction.None;
                 m_car.PositionX = MathHelper.Clamp(m_car.PositionX + (int)m_car.Direction * LaneWidth, LaneWidth, 3 * LaneWidth);
                 Place(m_car);
             }
@@ -87,7 +87,7 @@ namespace CarRace
                 }
                 Place(obstacle);
 
-                if (obstacle.Recangle.Intersects(m_car.Recangle))
+                if (obstacle.Rectangle.Intersects(m_car.Rectangle))
                 {
                     RaiseFailureEvent();
                     return;
@@ -102,9 +102,9 @@ namespace CarRace
             m_spriteBatch.Draw(m_road, new Rectangle(Gap, 0, (int)m_screenWidth, (int)m_screenHeight), Color.White);
             foreach (ObjectParams obstacle in m_obstacles)
             {
-                m_spriteBatch.Draw(obstacle.Texture, obstacle.Recangle, Color.White);
+                m_spriteBatch.Draw(obstacle.Texture, obstacle.Rectangle, Color.White);
             }
-            m_spriteBatch.Draw(m_car.Texture, m_car.Recangle, Color.White);
+            m_spriteBatch.Draw(m_car.Texture, m_car.Rectangle, Color.White);
         }
     }
 }

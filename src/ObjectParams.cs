@@ -39,7 +39,7 @@ namespace CarRace
 
         public Vector2 Vector { get; set; }
 
-        public Rectangle Recangle { get; set; }
+        public Rectangle Rectangle { get; set; }
 
         public Direction Direction { get; set; }
 
