@@ -49,7 +49,7 @@ namespace CarRace
             m_score.Initialize(m_graphics, Content, m_width, m_height);
             m_score.m_scoreEffect = Content.Load<Song>("score");
             m_score.EnableSound = m_sound;
-            m_score.NewPoints = m_serializeData.LoadData().ScoreData;
+            m_score.BestPoints = m_serializeData.LoadData().ScoreData;
 
             TouchPanel.EnabledGestures = GestureType.Tap;
             Show(new HomePage(m_sound));
@@ -72,7 +72,7 @@ namespace CarRace
         /// </summary>
         private void ShowFailure()
         {
-            m_serializeData.Save(new GameData { ScoreData = Math.Max(m_score.NewPoints, m_score.Points) });
+            m_serializeData.Save(new GameData { ScoreData = Math.Max(m_score.BestPoints, m_score.Points) });
             Show(new FailureScreen());
         }
 

@@ -33,7 +33,7 @@ namespace CarRace
         {
             base.Initialize(content, spritebatch, graphicsdevicemanager, width, height, levelnum);
 
-            // Each run starts at 0 for its level; the best score stays in Score.NewPoints.
+            // Each run starts at 0 for its level; the best score stays in Score.BestPoints.
             m_score.CalculateScore(-1, m_levelNum);
 
             m_road = m_content.Load<Texture2D>("road");

@@ -23,7 +23,7 @@ namespace CarRace
         public bool m_enableScoreIncrement { get; set; } //To Know when increment
         public bool m_enableSounds { get; set; } //Sound for score increment
         public SpriteFont m_font; //font
-        public int NewPoints { get; set; } //new Points to draw
+        public int BestPoints { get; set; } //best points to draw
 
         //Properties
         public int Points { get; set; }
@@ -139,14 +139,14 @@ namespace CarRace
         public void Draw(SpriteBatch sprite)
         {
              
-            // NewPoints only rises here, keeping the highest Points seen so the best score never
+            // BestPoints only rises here, keeping the highest Points seen so the best score never
             // shows below the current one.
-            if (NewPoints <= Points)
+            if (BestPoints <= Points)
             {
-                NewPoints = Points;
+                BestPoints = Points;
             }
             
-            sprite.DrawString(m_font, "BestScore:" + NewPoints.ToString(), new Vector2(220* m_scalingWidth +Gap, 330* m_scalingHeight), Color.Turquoise);
+            sprite.DrawString(m_font, "BestScore:" + BestPoints.ToString(), new Vector2(220* m_scalingWidth +Gap, 330* m_scalingHeight), Color.Turquoise);
             sprite.DrawString(m_font, "YourScore:" + Points.ToString(), new Vector2(220* m_scalingWidth +Gap, 360* m_scalingHeight), Color.Turquoise);
                 
         }

@@ -132,14 +132,14 @@ namespace CarRace.Tests
             Tap(game, 300, 500);
             Assert.IsType<GamePlay>(game.m_level);
             Assert.Equal(0, game.m_score.Points);
-            Assert.Equal(5, game.m_score.NewPoints);
+            Assert.Equal(5, game.m_score.BestPoints);
         }
 
         [Fact]
         public void TheSavedBestScoreIsReadAtTheNextStart()
         {
             using Game1 game = Start(7);
-            Assert.Equal(7, game.m_score.NewPoints);
+            Assert.Equal(7, game.m_score.BestPoints);
         }
     }
 }
