@@ -100,16 +100,16 @@ namespace CarRace
         /// <summary>
         /// To Initialize score 
         /// </summary>
-        /// <param name="GraphicsDevice">Graphics Device Manager</param>
-        /// <param name="Content">SpriteFont</param>
-        /// <param name="m_screenWidth">Width </param>
-        /// <param name="m_screenHeight">Height</param>
-        public void Initialize(GraphicsDeviceManager GraphicsDevice, ContentManager Content, float m_screenWidth, float m_screenHeight)
+        /// <param name="graphicsdevicemanager">Graphics Device Manager</param>
+        /// <param name="content">Content manager that loads the SpriteFont</param>
+        /// <param name="width">Width </param>
+        /// <param name="height">Height</param>
+        public void Initialize(GraphicsDeviceManager graphicsdevicemanager, ContentManager content, float width, float height)
         {
             //Local
-            m_width = m_screenWidth;
-            m_height = m_screenHeight;
-            m_content = Content;
+            m_width = width;
+            m_height = height;
+            m_content = content;
 
 
             // A width of zero or less matches no branch and loads no font.
@@ -135,7 +135,7 @@ namespace CarRace
         /// <summary>
         /// To Draw the sprite font
         /// </summary>
-        /// <param name="sprite">Sprite Font</param>
+        /// <param name="sprite">Sprite Batch</param>
         public void Draw(SpriteBatch sprite)
         {
              
