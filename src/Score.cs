@@ -90,10 +90,7 @@ namespace CarRace
                 }
             }
             //Sum the all points
-            Points = m_levelDictionary.Sum((KeyValuePair<int, int> a) =>
-            {
-                return a.Value;
-            });
+            Points = m_levelDictionary.Sum(a => a.Value);
         
         }
 

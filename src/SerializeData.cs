@@ -22,7 +22,7 @@ namespace CarRace
             {
                 Environment.SpecialFolder folder = Environment.SpecialFolder.ApplicationData;
                 // Must match the path LoadData reads from.
-                string path = System.IO.Path.Combine(Environment.GetFolderPath(folder), "CarRace.xml");
+                string path = Path.Combine(Environment.GetFolderPath(folder), "CarRace.xml");
                 SharpSerializer serializer = new SharpSerializer();
                 // Any failure is swallowed, so the caller gets no sign that the save failed.
                 serializer.Serialize(data, path);
@@ -37,10 +37,9 @@ namespace CarRace
             try
             {
                 Environment.SpecialFolder folder = Environment.SpecialFolder.ApplicationData;
-                string path = System.IO.Path.Combine(Environment.GetFolderPath(folder), "CarRace.xml");
+                string path = Path.Combine(Environment.GetFolderPath(folder), "CarRace.xml");
                 SharpSerializer serializer = new SharpSerializer();
-                GameData data = (GameData)serializer.Deserialize(path);
-                return data;
+                return (GameData)serializer.Deserialize(path);
             }
             catch(Exception)
             {
